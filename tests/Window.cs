@@ -30,9 +30,10 @@ namespace USBApp1.Tests
         {
             Directory.CreateDirectory(link);
             AppPort = Path.Combine(link, "app");
-            socat = Process.Start("socat", "pty,raw,echo=0,link=" + AppPort + " pty,raw,echo=0,link=" + Path.Combine(link, "device"));
-            WaitFor(() => File.Exists(Path.Combine(link, "device")));
-            Device = new Converter(Path.Combine(link, "device"));
+            string devicePort = Path.Combine(link, "device");
+            socat = Process.Start("socat", "pty,raw,echo=0,link=" + AppPort + " pty,raw,echo=0,link=" + devicePort);
+            WaitFor(() => File.Exists(devicePort));
+            Device = new Converter(devicePort);
             Device.Start();
             Form.Show();
             Application.DoEvents();
