@@ -243,16 +243,18 @@ namespace USBApp1
             str = "AT+MID=" + str + "\r\n";
             commset(str);
             // With auto-increment on, the last four digits of the meter number go up by one after
-            // each set. For example, "000000000009" becomes "000000000010". The number needs at
-            // least four characters, and its tail must be numeric.
-            if (checkBox1.Checked)
+            // each set that was sent. For example, "000000000009" becomes "000000000010". A
+            // shorter number is first padded to four digits, and the number must be numeric.
+            if (checkBox1.Checked && flaguart)
             {
-                string rxstr = textBox1.Text.ToString();
+                string rxstr = textBox1.Text.ToString().PadLeft(4, '0');
                 string str1 = rxstr.Substring(rxstr.Length - 4, 4);
                 string str2 = rxstr.Substring(0, rxstr.Length - 4);
-                // The sum is padded back to four digits. "9999" + 1 gives "10000", and the number
-                // grows by one character.
-                str2 += (int.Parse(str1) + 1).ToString().PadLeft(4, '0');
+                // The sum is padded back to four digits. "9999" + 1 gives "0000" and carries one
+                // into the digits before it, so "000000009999" becomes "000000010000".
+                int sum = int.Parse(str1) + 1;
+                if (sum > 9999 && str2 != "") { str2 = (long.Parse(str2) + 1).ToString().PadLeft(str2.Length, '0'); sum = 0; }
+                str2 += sum.ToString().PadLeft(4, '0');
                 textBox1.Text = str2;
             }
             button2.Enabled = true;

@@ -150,7 +150,12 @@ namespace USBApp1.Tests
                 window.Get<CheckBox>("checkBox1").Checked = true;
                 window.Set("button2");
                 Assert.Equal(new[] { "AT+MID=090000012349999\r\n" }, window.Received);
-                Assert.Equal("123410000", window.Get<TextBox>("textBox1").Text);
+                Assert.Equal("12350000", window.Get<TextBox>("textBox1").Text);
+
+                window.Get<TextBox>("textBox1").Text = "12";
+                window.Set("button2");
+                Assert.Equal("AT+MID=090000000000012\r\n", window.Received[1]);
+                Assert.Equal("0013", window.Get<TextBox>("textBox1").Text);
             }
         }
 
