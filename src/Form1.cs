@@ -333,7 +333,7 @@ namespace USBApp1
             printmessage("设置上行Modbus协议的节点号！\n");
             if (textBox3.Text.ToString() == "") { printmessage("请输入上行Modbus协议的节点号！\n"); button12.Enabled = true; return; }
             // Node numbers from 1 to 255 are accepted.
-            if (Convert.ToInt32(textBox3.Text.ToString()) > 255 || Convert.ToInt32(textBox3.Text.ToString()) < 1)
+            if (!int.TryParse(textBox3.Text.ToString(), out int node) || node > 255 || node < 1)
             { printmessage("节点号输入范围（0~255）！\n"); button12.Enabled = true; return; };
             // The node is sent as four digits. For example, "17" becomes "AT+NETID=0017\r\n".
             string str = textBox3.Text.ToString().PadLeft(4, '0');
