@@ -354,8 +354,8 @@ namespace USBApp1
             byte[] buffer = new byte[44 - 27];
             flagnotprint = true;
             printmessage(command);
-            rS.Serial.Write(command); //发送指令
             rS.ClearBuffer();
+            rS.Serial.Write(command); //发送指令
             if (rS.Serial.WaitForData(buffer, 0, 44 - 27, 2000) > 0)
             {
                 string str = Encoding.UTF8.GetString(buffer);
@@ -425,8 +425,8 @@ namespace USBApp1
             byte[] buffer = new byte[44 - 27];
             flagnotprint = true;
             printmessage(command);
-            rS.Serial.Write(command); //发送指令
             rS.ClearBuffer();
+            rS.Serial.Write(command); //发送指令
             if (rS.Serial.WaitForData(buffer, 0, 44 - 27, 2000) > 0)
             {
                 string str = Encoding.UTF8.GetString(buffer);
