@@ -620,7 +620,7 @@ namespace USBApp1
 
         /// <summary>
         /// This runs on the serial port's worker thread, so the text is marshalled to the UI thread
-        /// through Invoke. It is skipped entirely while a query is waiting for its reply bytes.
+        /// through BeginInvoke. It is skipped entirely while a query is waiting for its reply bytes.
         /// </summary>
         private void RSSerial_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -629,8 +629,9 @@ namespace USBApp1
             // is appended piece by piece.
             byte[] ReDatas = new byte[rS.Serial.BytesToRead];
             rS.Serial.Read(ReDatas, 0, ReDatas.Length);
-            // Invoke blocks the serial thread until the UI thread has appended the text.
-            richTextBox1.Invoke(new MethodInvoker(() =>
+            // BeginInvoke hands the text to the UI thread without waiting, so closing the port never
+            // waits on a handler that waits on the UI thread.
+            richTextBox1.BeginInvoke(new MethodInvoker(() =>
             {
                 richTextBox1.AppendText(Encoding.ASCII.GetString(ReDatas));
                 richTextBox1.ScrollToCaret();    //设置光标的位置到文本尾
