@@ -346,8 +346,7 @@ namespace USBApp1
         {
             printmessage("查询协议转换器串口参数！\n");
             button15.Enabled = false;
-            string command = "";
-            command = "AT+UAR2=?\r\n";
+            string command = "AT+UAR2=?\r\n";
             if (!flaguart) { MessageBox.Show("请打开串口", "提示"); button15.Enabled = true; return; }
             // The reply is read into a fixed 17-byte buffer. Four settings characters are taken
             // from offset 11 on.
@@ -419,8 +418,7 @@ namespace USBApp1
         {
             printmessage("查询电表端串口参数！\n");
             button16.Enabled = false;
-            string command = "";
-            command = "AT+UAR1=?\r\n";
+            string command = "AT+UAR1=?\r\n";
             if (!flaguart) { MessageBox.Show("请打开串口", "提示"); button16.Enabled = true; return; }
             byte[] buffer = new byte[44 - 27];
             flagnotprint = true;
@@ -489,8 +487,7 @@ namespace USBApp1
             printmessage("查询被抄表表号！\n");
             button9.Enabled = false;
             textBox1.Text = "";
-            string command = "";
-            command = "AT+MID=?\r\n";
+            string command = "AT+MID=?\r\n";
             byte[] buffer = new byte[27];
             flagnotprint = true;
             printmessage(command);
@@ -529,8 +526,7 @@ namespace USBApp1
             printmessage("查询设备号！\n");
             button11.Enabled = false;
             textBox2.Text = "";
-            string command = "";
-            command = "AT+ID=?\r\n";
+            string command = "AT+ID=?\r\n";
             byte[] buffer = new byte[36 - 13];
             flagnotprint = true;
             printmessage(command);
@@ -558,8 +554,7 @@ namespace USBApp1
         {
             printmessage("查询参数！\n");
             button14.Enabled = false;
-            string command = "";
-            command = "AT+READ=?\r\n";
+            string command = "AT+READ=?\r\n";
             commread(command);
             button14.Enabled = true;
         }
@@ -585,8 +580,7 @@ namespace USBApp1
             button13.Enabled = false;
             textBox3.Text = "";
             printmessage("查询上行Modbus协议的节点号！\n");
-            string command = "";
-            command = "AT+NETID=?\r\n";
+            string command = "AT+NETID=?\r\n";
             byte[] buffer = new byte[18];
             flagnotprint = true;
             printmessage(command);
@@ -675,8 +669,7 @@ namespace USBApp1
             if (!flaguart) { MessageBox.Show("请打开串口", "提示"); button11.Enabled = true; return; }
             button18.Enabled = false;
             printmessage("查询上行Modbus回传的数据格式！\n");
-            string command = "";
-            command = "AT+DATAMODE=?\r\n";
+            string command = "AT+DATAMODE=?\r\n";
             byte[] buffer = new byte[20];
             flagnotprint = true;
             printmessage(command);
@@ -730,8 +723,7 @@ namespace USBApp1
             button20.Enabled = false;
             textBox4.Text = "";
             printmessage("查询下行DL698协议的客户机地址数据格式！\n");
-            string command = "";
-            command = "AT+CLIENTID=?\r\n";
+            string command = "AT+CLIENTID=?\r\n";
             byte[] buffer = new byte[33 - 14];
             flagnotprint = true;
             printmessage(command);
