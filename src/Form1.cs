@@ -137,7 +137,7 @@ namespace USBApp1
             // The command is the baud index, then the data bits text, then the parity index, then
             // the stop index, each a single character. For example, 9600/8/even/1 sends
             // "AT+UAR2=3820\r\n".
-            string str = comboBox1.SelectedIndex.ToString() + comboBox3.Text.ToString() + comboBox4.SelectedIndex.ToString() + comboBox5.SelectedIndex.ToString();
+            string str = comboBox1.SelectedIndex.ToString() + comboBox3.Text + comboBox4.SelectedIndex.ToString() + comboBox5.SelectedIndex.ToString();
             str = "AT+UAR2=" + str + "\r\n"; commset(str);
             button1.Enabled = true;
         }
@@ -162,7 +162,7 @@ namespace USBApp1
             // items.
             string[] ArryPort = SerialPort.GetPortNames();
             comboBox2.Items.Clear();
-            for (int i = 0; i < ArryPort.Length; ++i) comboBox2.Items.Add(ArryPort[i].ToString());
+            for (int i = 0; i < ArryPort.Length; ++i) comboBox2.Items.Add(ArryPort[i]);
             if (comboBox2.Items.Count > 0) comboBox2.SelectedIndex = 0;
             // The handler is subscribed once here. A second subscription would log each reply
             // twice.
@@ -175,8 +175,8 @@ namespace USBApp1
             {
                 // Baud rate and data bits are parsed from the combo text. The other settings come
                 // from the item index.
-                rS.Serial.BaudRate = int.Parse(comboBox8.Text.ToString()); //设置波特率
-                rS.Serial.DataBits = int.Parse(comboBox10.Text.ToString());　//设置数据位
+                rS.Serial.BaudRate = int.Parse(comboBox8.Text); //设置波特率
+                rS.Serial.DataBits = int.Parse(comboBox10.Text);　//设置数据位
                 // The item order "0", "1", "2", "1.5" matches the StopBits enum values None, One,
                 // Two and OnePointFive. Index 1 therefore gives StopBits.One.
                 rS.Serial.StopBits = (StopBits)comboBox11.SelectedIndex;　　//设置停止位
@@ -230,8 +230,8 @@ namespace USBApp1
             button2.Enabled = false;
             printmessage("设置被抄表表号！\n");
 
-            if (textBox1.Text.ToString() == "") { printmessage("请输入表号！\n"); button2.Enabled = true; return; }
-            if (comboBox6.Text.ToString() == "") { printmessage("请输入协议类型！\n"); button2.Enabled = true; return; }
+            if (textBox1.Text == "") { printmessage("请输入表号！\n"); button2.Enabled = true; return; }
+            if (comboBox6.Text == "") { printmessage("请输入协议类型！\n"); button2.Enabled = true; return; }
             string protocol = comboBox6.SelectedIndex.ToString();
             // Combo index 4 is the "9-Test" item, so the device code sent is 9, not 4. The query
             // handler maps 9 back to index 4.
@@ -239,7 +239,7 @@ namespace USBApp1
             // The payload is '0', the protocol digit, '0', then the meter number left-padded to 12
             // digits. For example, protocol 0 with meter "1" gives "000000000000001" (15
             // characters).
-            string str = "0" + protocol + "0" + textBox1.Text.ToString().PadLeft(12, '0');
+            string str = "0" + protocol + "0" + textBox1.Text.PadLeft(12, '0');
             str = "AT+MID=" + str + "\r\n";
             commset(str);
             // With auto-increment on, the last four digits of the meter number go up by one after
@@ -247,7 +247,7 @@ namespace USBApp1
             // shorter number is first padded to four digits, and the number must be numeric.
             if (checkBox1.Checked && flaguart)
             {
-                string rxstr = textBox1.Text.ToString().PadLeft(4, '0');
+                string rxstr = textBox1.Text.PadLeft(4, '0');
                 string str1 = rxstr.Substring(rxstr.Length - 4, 4);
                 string str2 = rxstr.Substring(0, rxstr.Length - 4);
                 // The sum is padded back to four digits. "9999" + 1 gives "0000" and carries one
@@ -310,7 +310,7 @@ namespace USBApp1
             printmessage("设置电表端串口参数！\n");
             // Same four-character layout as the protocol converter side. Only the command name
             // differs.
-            string str = comboBox1.SelectedIndex.ToString() + comboBox3.Text.ToString() + comboBox4.SelectedIndex.ToString() + comboBox5.SelectedIndex.ToString();
+            string str = comboBox1.SelectedIndex.ToString() + comboBox3.Text + comboBox4.SelectedIndex.ToString() + comboBox5.SelectedIndex.ToString();
             str = "AT+UAR1=" + str + "\r\n";
             commset(str);
             button8.Enabled = true;
@@ -320,8 +320,8 @@ namespace USBApp1
         {
             button10.Enabled = false;
             printmessage("设置设备号！\n");
-            if (textBox2.Text.ToString() == "") { printmessage("请输入设备号！"); button10.Enabled = true; return; }
-            string str = textBox2.Text.ToString().PadLeft(12, '0');
+            if (textBox2.Text == "") { printmessage("请输入设备号！"); button10.Enabled = true; return; }
+            string str = textBox2.Text.PadLeft(12, '0');
             str = "AT+ID=" + str + "\r\n";
             commset(str);
             button10.Enabled = true;
@@ -331,12 +331,12 @@ namespace USBApp1
         {
             button12.Enabled = false;
             printmessage("设置上行Modbus协议的节点号！\n");
-            if (textBox3.Text.ToString() == "") { printmessage("请输入上行Modbus协议的节点号！\n"); button12.Enabled = true; return; }
+            if (textBox3.Text == "") { printmessage("请输入上行Modbus协议的节点号！\n"); button12.Enabled = true; return; }
             // Node numbers from 1 to 255 are accepted.
-            if (!int.TryParse(textBox3.Text.ToString(), out int node) || node > 255 || node < 1)
+            if (!int.TryParse(textBox3.Text, out int node) || node > 255 || node < 1)
             { printmessage("节点号输入范围（0~255）！\n"); button12.Enabled = true; return; };
             // The node is sent as four digits. For example, "17" becomes "AT+NETID=0017\r\n".
-            string str = textBox3.Text.ToString().PadLeft(4, '0');
+            string str = textBox3.Text.PadLeft(4, '0');
             str = "AT+NETID=" + str + "\r\n";
             commset(str);
             button12.Enabled = true;
@@ -635,8 +635,8 @@ namespace USBApp1
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             // These four values are saved on close and restored in Form1_Shown on the next start.
-            CDAA07A.Properties.Settings.Default.Mid = textBox1.Text.ToString();
-            CDAA07A.Properties.Settings.Default.Port1 = comboBox2.Text.ToString();
+            CDAA07A.Properties.Settings.Default.Mid = textBox1.Text;
+            CDAA07A.Properties.Settings.Default.Port1 = comboBox2.Text;
             CDAA07A.Properties.Settings.Default.Bt1 = comboBox8.SelectedIndex;
             CDAA07A.Properties.Settings.Default.Pt1 = comboBox9.SelectedIndex;
             CDAA07A.Properties.Settings.Default.Save();
@@ -708,10 +708,10 @@ namespace USBApp1
         {
             button19.Enabled = false;
             printmessage("下行DL698协议的客户机地址数据格式！\n");
-            if (textBox4.Text.ToString() == "") { printmessage("请输入下行DL698协议的客户机地址数据格式！\n"); button19.Enabled = true; return; }
+            if (textBox4.Text == "") { printmessage("请输入下行DL698协议的客户机地址数据格式！\n"); button19.Enabled = true; return; }
             // The client address is always sent as two digits. For example, "1" becomes
             // "AT+CLIENTID=01\r\n".
-            string str = textBox4.Text.ToString().PadLeft(2, '0');
+            string str = textBox4.Text.PadLeft(2, '0');
             str = "AT+CLIENTID=" + str + "\r\n";
             commset(str);
             button19.Enabled = true;
