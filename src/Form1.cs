@@ -295,7 +295,6 @@ namespace USBApp1
         private void Form1_Shown(object sender, EventArgs e)
         {
             textBox1.Text = CDAA07A.Properties.Settings.Default.Mid;
-            textBox1.Text = CDAA07A.Properties.Settings.Default.Mid;
 
             // This runs after Load has filled the port list, so the saved port name can be shown
             // even if it is no longer present.
@@ -334,7 +333,7 @@ namespace USBApp1
             if (textBox3.Text == "") { printmessage("请输入上行Modbus协议的节点号！\n"); button12.Enabled = true; return; }
             // Node numbers from 1 to 255 are accepted.
             if (!int.TryParse(textBox3.Text, out int node) || node > 255 || node < 1)
-            { printmessage("节点号输入范围（0~255）！\n"); button12.Enabled = true; return; };
+            { printmessage("节点号输入范围（0~255）！\n"); button12.Enabled = true; return; }
             // The node is sent as four digits. For example, "17" becomes "AT+NETID=0017\r\n".
             string str = textBox3.Text.PadLeft(4, '0');
             str = "AT+NETID=" + str + "\r\n";
