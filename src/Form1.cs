@@ -645,7 +645,6 @@ namespace USBApp1
         {
             button17.Enabled = false;
             printmessage("设置上行MODBUS回传的数据格式！\n");
-            string str = "";
             string m1 = "";
             string m2 = "";
             string m3 = "";
@@ -657,7 +656,7 @@ namespace USBApp1
             if (radioButton1.Checked) { m1 = "0"; }
             // The digit order is address compression, read register, then data format. For
             // example, uncompressed, 0x03 and hexadecimal give "AT+DATAMODE=030\r\n".
-            str = m3 + m2 + m1;
+            string str = m3 + m2 + m1;
             str = "AT+DATAMODE=" + str + "\r\n";
             commset(str);
             button17.Enabled = true;
